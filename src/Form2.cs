@@ -695,7 +695,7 @@ namespace GST_TOOL
                 System.IO.File.WriteAllText(fliepath, new JavaScriptSerializer().Serialize(dic_settings));
 
                 //--------------------------------------------------------------------
-                code_class.server_url = txt_serverurl.Text.Trim('/');
+                code_class.server_url = (txt_serverurl.Text.ToLower().Contains("http") ? "" : "http://") + txt_serverurl.Text.Trim('/');
                 code_class.user_name = txt_username.Text.Trim();
                 code_class.password = txt_Password.Text.Trim();
                 code_class.firm_name = cmb_firmlist.Text.Trim();
@@ -722,7 +722,7 @@ namespace GST_TOOL
                 // Load To NxtForm
                 Form1.Log_info("LOAD MAIN FORM");
                 //--------------------------------------------------------------------
-                Form3 nxtform = new Form3();
+                Form4 nxtform = new Form4();
                 this.Hide();
                 nxtform.Show();
                 nxtform.BringToFront();
