@@ -1190,6 +1190,8 @@ namespace GST_TOOL
                 //---------------------
                 dataGridView1.Rows[curr_row_index].DefaultCellStyle.BackColor = Color.FromArgb(113, 207, 208);
 
+                // calculate__sum reads the cells, so the typed quantity goes into its cell first.
+                dataGridView1.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 calculate__sum();
                 //=====================
             }

@@ -143,7 +143,7 @@ namespace GST_TOOL.Tests
                 Form4 audit = Setup.LogIn(form, "Ganesh Stores (GS02)", "owner", "owner123");
 
                 Assert.That(Form4.common_deployement_url, Does.StartWith("http://" + common.Url + "/"));
-                Assert.That(Ui.Field<ComboBox>(audit, "txtItemName").Items.Count, Is.EqualTo(6));
+                Assert.That(Ui.Field<ComboBox>(audit, "txtItemName").Items.Count, Is.EqualTo(7));
             }
         }
     }

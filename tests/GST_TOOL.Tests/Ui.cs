@@ -20,7 +20,8 @@ namespace GST_TOOL.Tests
         static readonly Queue<string> answers = new Queue<string>();
         static System.Windows.Forms.Timer timer;
 
-        // Each answer is a button's text, or a file name for a file dialog. Unasked boxes get OK or No.
+        // Each answer is a button's text, or a file name for a file dialog, in the order they come.
+        // A box whose buttons hold none of the next answer gets OK, or else No.
         public static void Answer(params string[] texts)
         {
             foreach (string text in texts)
@@ -46,17 +47,19 @@ namespace GST_TOOL.Tests
                 List<Control> controls = all_controls(form).ToList();
                 ComboBox file_name = controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
                 FieldInfo text_field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                string answer = answers.Count > 0 ? answers.Dequeue() : null;
+                List<Button> buttons = controls.OfType<Button>().ToList();
                 if (file_name != null)
                 {
-                    file_name.Text = answer;
-                    controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    file_name.Text = answers.Dequeue();
+                    buttons.First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 }
                 else if (text_field != null)
                 {
                     Seen.Add(Convert.ToString(text_field.GetValue(form)));
-                    List<Button> buttons = controls.OfType<Button>().ToList();
-                    (buttons.FirstOrDefault(b => b.Text == answer) ?? buttons.FirstOrDefault(b => b.Text == "OK") ?? buttons.First(b => b.Text == "No")).PerformClick();
+                    Button asked = buttons.FirstOrDefault(b => answers.Count > 0 && b.Text == answers.Peek());
+                    if (asked != null)
+                        answers.Dequeue();
+                    (asked ?? buttons.FirstOrDefault(b => b.Text == "OK") ?? buttons.First(b => b.Text == "No")).PerformClick();
                 }
             }
         }
