@@ -32,15 +32,20 @@ namespace GST_TOOL
 
         private void fill_grid(DataGridView grid, TabPage tab, List<Dictionary<string, string>> rows)
         {
+            grid.DataSource = item_table(rows);
+            tab.Text += " (" + rows.Count + ")";
+        }
+
+        // The item name, barcode and quantity of each row of Form4's lists.
+        public static DataTable item_table(List<Dictionary<string, string>> rows)
+        {
             DataTable dt = new DataTable();
             dt.Columns.Add("Item Name");
             dt.Columns.Add("Barcode");
             dt.Columns.Add("Qty");
             foreach (Dictionary<string, string> row in rows)
                 dt.Rows.Add(row["itm_nm"], row["barcode"], row["qty"]);
-
-            grid.DataSource = dt;
-            tab.Text += " (" + rows.Count + ")";
+            return dt;
         }
 
         private void btn_close_Click(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using Process = System.Diagnostics.Process;
 
@@ -20,13 +19,7 @@ namespace GST_TOOL
             {
                 this.Text = type == 1 ? "Excess -> Purchase" : "Short -> Damage";
 
-                DataTable dt = new DataTable();
-                dt.Columns.Add("Item Name");
-                dt.Columns.Add("Barcode");
-                dt.Columns.Add("Qty");
-                foreach (Dictionary<string, string> row in items)
-                    dt.Rows.Add(row["itm_nm"], row["barcode"], row["qty"]);
-                dataGridView1.DataSource = dt;
+                dataGridView1.DataSource = Form5.item_table(items);
 
                 string page = type == 1 ? "/ViewForm/Transaction/PurchaseEntry.aspx" : "/ViewForm/Transaction/DamageEntry.aspx";
                 string list = type == 1 ? "/excess_stock" : "/short_stock";
