@@ -86,20 +86,9 @@ namespace GST_TOOL.Tests
             Application.DoEvents();
         }
 
-        public static void Pump(int ms)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            Pump(() => watch.ElapsedMilliseconds > ms);
-        }
-
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        public static void SetField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
         }
 
         public static object Call(object target, string name, params object[] args)
