@@ -161,12 +161,13 @@ namespace GST_TOOL
                 Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
                 StreamReader responseReader = new StreamReader(webStream, encode);
                 String Json_Result = responseReader.ReadToEnd();
+                webResponse.Close();
                 e.Result = Json_Result;
                 Form1.Log_info(Json_Result);
             }
             catch (WebException wexc)
             {
-                using (WebResponse errorResponse = wexc.Response)
+                if (wexc.Response != null) using (WebResponse errorResponse = wexc.Response)
                 {
                     HttpWebResponse response = ((HttpWebResponse)errorResponse);
                     Console.WriteLine("Error code: {0}", response.StatusCode);
@@ -213,10 +214,11 @@ namespace GST_TOOL
                 }
                 //----------------- COOKEIS ADD END ------------------------
                 Json_Result = responseReader.ReadToEnd();
+                response.Close();
             }
             catch (WebException wexc)
             {
-                using (WebResponse errorResponse = wexc.Response)
+                if (wexc.Response != null) using (WebResponse errorResponse = wexc.Response)
                 {
                     HttpWebResponse response = ((HttpWebResponse)errorResponse);
                     Console.WriteLine("Error code: {0}", response.StatusCode);
@@ -256,7 +258,7 @@ namespace GST_TOOL
                         request.CookieContainer.Add(new Cookie(cookie_key, obj_my_cookie[cookie_key]) { Domain = request.RequestUri.Host });
                     }
                 }
-                string _Parameter = "{'arg':'" + arg + "'}";
+                string _Parameter = new JavaScriptSerializer().Serialize(new Dictionary<string, string> { { "arg", arg } });
                 var dataString = _Parameter;
                 ASCIIEncoding encoding = new ASCIIEncoding();
                 var data = encoding.GetBytes(dataString);
@@ -272,10 +274,11 @@ namespace GST_TOOL
                 Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
                 StreamReader responseReader = new StreamReader(webStream, encode);
                 Json_Result = responseReader.ReadToEnd();
+                webResponse.Close();
             }
             catch (WebException wexc)
             {
-                using (WebResponse errorResponse = wexc.Response)
+                if (wexc.Response != null) using (WebResponse errorResponse = wexc.Response)
                 {
                     HttpWebResponse response = ((HttpWebResponse)errorResponse);
                     Console.WriteLine("Error code: {0}", response.StatusCode);
@@ -347,10 +350,11 @@ namespace GST_TOOL
                 }
                 //------------------------------------------
                 Json_Result = responseReader.ReadToEnd();
+                response.Close();
             }
             catch (WebException wexc)
             {
-                using (WebResponse errorResponse = wexc.Response)
+                if (wexc.Response != null) using (WebResponse errorResponse = wexc.Response)
                 {
                     HttpWebResponse response = ((HttpWebResponse)errorResponse);
                     Console.WriteLine("Error code: {0}", response.StatusCode);
@@ -379,6 +383,11 @@ namespace GST_TOOL
             try
             {
                 string Json_Result = (string)e.Result;
+                if (Json_Result == null)
+                {
+                    MessageBox.Show("Request to the server failed, please check the web link.");
+                    return;
+                }
                 if (dic_settings.ContainsKey("FIRM_INFO"))
                     dic_settings["FIRM_INFO"] = Json_Result;
                 else
@@ -594,6 +603,7 @@ namespace GST_TOOL
                 Encoding encode = System.Text.Encoding.GetEncoding("utf-8");
                 StreamReader responseReader = new StreamReader(webStream, encode);
                 string Json_Result = responseReader.ReadToEnd();
+                webResponse.Close();
 
                 Form4.CompId = dic_res["frm"];
                 Form4.UserName = dic_res["usr"];
@@ -610,7 +620,7 @@ namespace GST_TOOL
             }
             catch (WebException wexc)
             {
-                using (WebResponse errorResponse = wexc.Response)
+                if (wexc.Response != null) using (WebResponse errorResponse = wexc.Response)
                 {
                     HttpWebResponse response = ((HttpWebResponse)errorResponse);
                     Console.WriteLine("Error code: {0}", response.StatusCode);
@@ -638,6 +648,11 @@ namespace GST_TOOL
             {
                 string Json_Result = e.Result as string;
                 Form1.Log_info(Json_Result);
+                if (Json_Result == null)
+                {
+                    MessageBox.Show("Request to the server failed, please check the web link.");
+                    return;
+                }
                 if (Json_Result.Contains("err_code"))
                 {
                     Dictionary<string, string> err_data = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(Json_Result);
@@ -737,7 +752,7 @@ namespace GST_TOOL
 
         private void Form2_Load(object sender, EventArgs e)
         {
-            if (dic_settings != null)
+            if (dic_settings.Count > 0)
                 txt_Password.Focus();
             else
                 txt_serverurl.Focus();

@@ -95,9 +95,13 @@ namespace GST_TOOL.Tests
             log_in(form, "Shree Traders (ST01)", "nobody", "admin123");
             log_in(form, "Shree Traders (ST01)", "admin", "wrong");
             log_in(form, "Shree Traders (ST01)", "clerk", "clerk123");
+            // No server at the web link.
+            Ui.Field<TextBox>(form, "txt_serverurl").Text = "127.0.0.1:9";
+            log_in(form, "Shree Traders (ST01)", "admin", "admin123");
 
             Assert.That(Ui.Seen, Is.EqualTo(new[] { "Invalid firm name.", "Invalid user name.",
-                "Invalid password or user is not a super admin.", "Invalid password or user is not a super admin." }));
+                "Invalid password or user is not a super admin.", "Invalid password or user is not a super admin.",
+                "Request to the server failed, please check the web link." }));
             Assert.That(Application.OpenForms.OfType<Form4>().Count(), Is.EqualTo(audits));
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -23,8 +22,6 @@ namespace GST_TOOL.Tests
             // file and the log; the grid export goes to the current folder.
             Folder = Path.GetTempPath();
             Environment.CurrentDirectory = Folder;
-            // As Program.Main sets it for the program.
-            ServicePointManager.DefaultConnectionLimit = int.MaxValue;
             Server = new StandIn();
         }
 
