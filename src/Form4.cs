@@ -112,10 +112,8 @@ namespace GST_TOOL
 
                     post_status = Form2.get_data_from_webservice(url, post_data);
 
-                    // The credentials are placed into a JSON body built by joining strings, inside
-                    // single quotes. A quote in any of these values would change where the fields
-                    // begin and end.
-                    post_data = "{'ComCode':'" + CompCode + "','UserId':'" + UserName + "','Passerd':'" + Password + "'}";
+                    // The credentials are serialized, so a quote in any of them stays inside its field.
+                    post_data = new JavaScriptSerializer().Serialize(new Dictionary<string, string> { { "ComCode", CompCode }, { "UserId", UserName }, { "Passerd", Password } });
                     url = weblink + "/LoginPage/frmOpenCompany.aspx/GetFirmId";
 
                     post_status = Form2.get_data_from_webservice(url, post_data);
@@ -1454,10 +1452,9 @@ namespace GST_TOOL
             {
                 string argu = e.Argument as string;
 
-                // The encoded rows go into a JSON body that is built by joining strings, inside
-                // single quotes. A quote in the data or in the user name would change where the
-                // body's fields begin and end.
-                string post_body = "{'strData':'" + argu + "','Curr_username':'" + UserName + "'}";
+                // The encoded rows and the user name are serialized, so a quote in them stays
+                // inside its field.
+                string post_body = new JavaScriptSerializer().Serialize(new Dictionary<string, string> { { "strData", argu }, { "Curr_username", UserName } });
 
 
                 string url = weblink + "/ViewForm/InventoryBook/ItemStockScanWithBarcode.aspx/SaveScanStock";

@@ -134,6 +134,24 @@ namespace GST_TOOL.Tests
         }
 
         [Test]
+        public void A_user_whose_name_and_password_hold_an_apostrophe_logs_in_and_saves_scans()
+        {
+            Form2 form = Setup.LoginWindow(Setup.Server.Url);
+            Form4 audit = Setup.LogIn(form, "Shree Traders (ST01)", "d'souza", "d'souza123");
+            Assert.That(audit.login_or_not());
+
+            DataGridView grid = Ui.Field<DataGridView>(audit, "dataGridView1");
+            Ui.Click(audit, "btnGetItemList_Click");
+            Ui.Pump(() => grid.Rows.Count > 0);
+            Ui.Call(audit, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["dgv_Scan_Sum"].Index, 0));
+            Ui.Answer("Yes", "Yes");
+            Ui.Click(audit, "btnSaveTemp_Click");
+            Ui.Pump(() => Ui.Seen.Contains("Please click get item list button."));
+            Ui.Click(audit, "btnClearTemp_Click");
+            Ui.Pump(() => Ui.Seen.Contains("Please refresh item list."));
+        }
+
+        [Test]
         public void Common_deployment_signs_in_by_email_and_lists_only_its_firms()
         {
             string data = Path.Combine(Setup.Folder, "common.json");
