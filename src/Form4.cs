@@ -934,6 +934,7 @@ namespace GST_TOOL
                 loading_panel.Visible = false;
                 tts_prograss.Value = 0;
                 progressBar1.Value = 0;
+                file_upload = false;
             }
         }
         private void dataGridView1_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
@@ -1742,11 +1743,11 @@ namespace GST_TOOL
 
                     webClient.Headers.Add("Content-Type", "multipart/form-data; boundary=" + boundary);
                     //------------------
-                    string data = webClient.Encoding.GetString(File.ReadAllBytes(file_path));
+                    byte[] data = File.ReadAllBytes(file_path);
                     //------------------
-                    string body = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"Barcodescan\"; filename=\"{1}\"\r\nContent-Type: {2}\r\n\r\n{3}\r\n--{0}--\r\n", boundary, partname, contentType, data);
+                    string body = string.Format("--{0}\r\nContent-Disposition: form-data; name=\"Barcodescan\"; filename=\"{1}\"\r\nContent-Type: {2}\r\n\r\n", boundary, partname, contentType);
                     //------
-                    Byte[] bArr = webClient.Encoding.GetBytes(body);
+                    Byte[] bArr = webClient.Encoding.GetBytes(body).Concat(data).Concat(webClient.Encoding.GetBytes("\r\n--" + boundary + "--\r\n")).ToArray();
                     //------
                     byte[] responseArray = webClient.UploadData(url, "POST", bArr);
                     e.Result = true;

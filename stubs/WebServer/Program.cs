@@ -1,7 +1,7 @@
 // Stand-in for the web application that the stock-audit tool talks to. It answers the requests
 // of src/Form2.cs, src/Form4.cs and src/Form6.cs on a loopback port, from the data file beside
 // it (data.json, or the file given as the second argument). Sessions, saved scans and the
-// uploaded barcode file live in memory. Start: mono WebServer.exe PORT [DATA_FILE]
+// uploaded barcode file (text lines, or the cells of an .xlsx) live in memory. Start: mono WebServer.exe PORT [DATA_FILE]
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +9,8 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Web.Script.Serialization;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 
 namespace WebServer
 {
@@ -89,7 +91,9 @@ namespace WebServer
         static readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         // saved scan totals by "item id|barcode"
         static readonly Dictionary<string, double> saved_scans = new Dictionary<string, double>();
-        static readonly Dictionary<string, string> uploaded_files = new Dictionary<string, string>();
+        static readonly Dictionary<string, byte[]> uploaded_files = new Dictionary<string, byte[]>();
+        // one byte a char, so that an uploaded file's bytes come back as they were sent
+        static readonly Encoding latin1 = Encoding.GetEncoding(28591);
 
         static void Main(string[] args)
         {
@@ -147,9 +151,9 @@ namespace WebServer
         {
             HttpListenerRequest request = context.Request;
             string path = request.Url.AbsolutePath.ToLowerInvariant();
-            string body;
-            using (StreamReader reader = new StreamReader(request.InputStream, request.ContentEncoding))
-                body = reader.ReadToEnd();
+            MemoryStream bytes = new MemoryStream();
+            request.InputStream.CopyTo(bytes);
+            string body = request.ContentEncoding.GetString(bytes.ToArray());
             Console.WriteLine(request.HttpMethod + " " + request.Url.PathAndQuery + " " + body.Length);
 
             Dictionary<string, object> args = new Dictionary<string, object>();
@@ -249,10 +253,11 @@ namespace WebServer
                     return;
                 case "/imagehandler.ashx":
                     string boundary = "--" + request.ContentType.Split(new[] { "boundary=" }, StringSplitOptions.None)[1];
-                    string part = body.Substring(body.IndexOf(boundary) + boundary.Length);
+                    string raw = latin1.GetString(bytes.ToArray());
+                    string part = raw.Substring(raw.IndexOf(boundary) + boundary.Length);
                     string file_name = part.Split(new[] { "filename=\"" }, StringSplitOptions.None)[1].Split('"')[0];
                     int start = part.IndexOf("\r\n\r\n") + 4;
-                    uploaded_files["file." + file_name.Split('.').Last()] = part.Substring(start, part.IndexOf("\r\n" + boundary) - start);
+                    uploaded_files["file." + file_name.Split('.').Last()] = latin1.GetBytes(part.Substring(start, part.IndexOf("\r\n" + boundary) - start));
                     reply_d(context, "OK");
                     return;
                 case "/viewform/inventorybook/itemmovement.aspx/getitemmovement":
@@ -265,6 +270,19 @@ namespace WebServer
                     return;
             }
             reply(context, 404, "text/plain", "Not found.");
+        }
+
+        // The barcodes of an uploaded file: its lines, or the cells of the first sheet of an .xlsx.
+        static IEnumerable<string> file_lines(string file_name)
+        {
+            if (!file_name.EndsWith(".xlsx"))
+                return Encoding.UTF8.GetString(uploaded_files[file_name]).Split('\n');
+            using (SpreadsheetDocument document = SpreadsheetDocument.Open(new MemoryStream(uploaded_files[file_name]), false))
+            {
+                SharedStringTablePart strings = document.WorkbookPart.SharedStringTablePart;
+                return document.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<Cell>().Select(c => c.DataType != null && c.DataType.Value == CellValues.SharedString
+                    ? strings.SharedStringTable.ElementAt(int.Parse(c.InnerText)).InnerText : c.InnerText).ToList();
+            }
         }
 
         static List<Dictionary<string, string>> item_rows(Func<string, string> arg)
@@ -280,7 +298,7 @@ namespace WebServer
             string file_name = arg("hasBarcodeExcel");
             if (file_name != "" && uploaded_files.ContainsKey(file_name))
             {
-                string[] lines = uploaded_files[file_name].Split('\n').Select(l => l.Trim()).Where(l => l != "").ToArray();
+                string[] lines = file_lines(file_name).Select(l => l.Trim()).Where(l => l != "").ToArray();
                 foreach (string code in lines)
                     file_counts[code] = (file_counts.ContainsKey(code) ? file_counts[code] : 0) + 1;
                 heading = "Barcode file " + file_name + ": " + lines.Length + " barcodes scanned.";

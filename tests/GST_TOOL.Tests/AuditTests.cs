@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
+using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using NUnit.Framework;
@@ -283,6 +284,22 @@ namespace GST_TOOL.Tests
             Assert.That(column("dgv_ScanQty"), Is.EqualTo(new[] { "2", "0", "0", "0", "0", "1", "0", "1", "1" }));
             Form5 summary = Ui.Field<Form5>(audit, "obj_form");
             Assert.That(Ui.Field<ListBox>(summary, "lst_not_in_file").Items, Is.EqualTo(new[] { "SH002", "JN001", "JN002" }));
+
+            // A spreadsheet goes up byte for byte.
+            string sheet = Path.Combine(Setup.Folder, "scan.xlsx");
+            using (SpreadsheetDocument document = SpreadsheetDocument.Create(sheet, SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart book = document.AddWorkbookPart();
+                WorksheetPart part = book.AddNewPart<WorksheetPart>();
+                part.Worksheet = new Worksheet(new SheetData(new[] { "JN002", "JN002" }.Select(code => new Row(new Cell { DataType = CellValues.String, CellValue = new CellValue(code) }))));
+                book.Workbook = new Workbook(new Sheets(new Sheet { Id = book.GetIdOfPart(part), SheetId = 1, Name = "Scan" }));
+            }
+            Ui.Seen.Clear();
+            Ui.Answer("Yes", sheet);
+            Ui.Click(audit, "btnScanFile_Click");
+            Ui.Pump(() => Ui.Seen.Any(s => s.StartsWith("Form5")));
+            Assert.That(Ui.Seen.Last(), Is.EqualTo("Form5: Barcode file file.xlsx: 2 barcodes scanned."));
+            Assert.That(cell(row_of("JN002"), "dgv_ScanQty"), Is.EqualTo("2"));
         }
 
         [Test]
