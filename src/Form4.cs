@@ -322,6 +322,7 @@ namespace GST_TOOL
             {
                 Form1.Log_info(ex.Message);
                 Form1.Log_info(ex.StackTrace);
+                loading_panel.Visible = false;
             }
         }
         #endregion
@@ -488,6 +489,7 @@ namespace GST_TOOL
             {
                 Form1.Log_info(ex.Message);
                 Form1.Log_info(ex.StackTrace);
+                loading_panel.Visible = false;
             }
         }
         #endregion
@@ -603,7 +605,7 @@ namespace GST_TOOL
 
                 if (string.IsNullOrEmpty(data_dic["hasBarcodeExcel"]))
                 {
-                    for (int i = 1; i < dataGridView1.Rows.Count; i++)
+                    for (int i = dataGridView1.Rows.Count - 1; i >= 1; i--)
                     {
                         dataGridView1.Rows.RemoveAt(1);
                     }
@@ -1482,7 +1484,7 @@ namespace GST_TOOL
             {
                 Form1.Log_info(ex.Message);
                 Form1.Log_info(ex.StackTrace);
-                tts_msg.Text = ex.Message;
+                tts_msg.BeginInvoke((Action)(() => tts_msg.Text = ex.Message));
             }
         }
         private void save_scan_to_temp_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -1615,7 +1617,7 @@ namespace GST_TOOL
             {
                 Form1.Log_info(ex.Message);
                 Form1.Log_info(ex.StackTrace);
-                tts_msg.Text = ex.Message;
+                tts_msg.BeginInvoke((Action)(() => tts_msg.Text = ex.Message));
             }
         }
         private void obj_clear_temp_data_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -1780,7 +1782,7 @@ namespace GST_TOOL
             {
                 Form1.Log_info(ex.Message);
                 Form1.Log_info(ex.StackTrace);
-                tts_msg.Text = ex.Message;
+                tts_msg.BeginInvoke((Action)(() => tts_msg.Text = ex.Message));
                 e.Result = false;
             }
         }
@@ -2131,10 +2133,10 @@ namespace GST_TOOL
                         break;
                     }
                 }
-                // After a hit on the last row, the index is reset to 0 and then advanced to 1, so
-                // the next search starts from row 1.
+                // After a hit on the last row, the index is reset to -1 and then advanced to 0, so
+                // the next search starts from row 0.
                 if (!(obj_search_in_grid_idx < dataGridView1.Rows.Count - 1))
-                    obj_search_in_grid_idx = 0;
+                    obj_search_in_grid_idx = -1;
 
                 if (!has_item_found)
                 {
@@ -2235,8 +2237,8 @@ namespace GST_TOOL
         #region Parent Header combo
         private void txt_Group1_Click(object sender, EventArgs e)
         {
-            // This handler is attached again on every click, so after n clicks a single close runs
-            // obj_product_group_FormClosing n times.
+            // The handler is taken off before it is attached, so a close runs it once.
+            obj_product_group.FormClosing -= obj_product_group_FormClosing;
             obj_product_group.FormClosing += obj_product_group_FormClosing;
 
             obj_product_group.fill_data();
@@ -2403,9 +2405,9 @@ namespace GST_TOOL
 
                             for (int m = 0; m < dt.Columns.Count; m++)
                             {
-                                // Every field is wrapped in double quotes, but quotes inside a
-                                // value are not escaped.
-                                csv_row[m] = '"' + Convert.ToString(dt.Rows[i][m]) + '"';
+                                // Every field is wrapped in double quotes, and a quote inside a
+                                // value is doubled.
+                                csv_row[m] = '"' + Convert.ToString(dt.Rows[i][m]).Replace("\"", "\"\"") + '"';
                             }
                             //--------------
                             sw.WriteLine(string.Join(",", csv_row));
