@@ -1,7 +1,8 @@
 // Stand-in for the web application that the stock-audit tool talks to. It answers the requests
 // of src/Form2.cs, src/Form4.cs and src/Form6.cs on a loopback port, from the data file beside
 // it (data.json, or the file given as the second argument). Sessions, saved scans and the
-// uploaded barcode file (text lines, or the cells of an .xlsx) live in memory. Start: mono WebServer.exe PORT [DATA_FILE]
+// uploaded barcode file (text lines, or the cells of an .xlsx) live in memory.
+// Start: mono WebServer.exe PORT [DATA_FILE]
 using System;
 using System.Collections.Generic;
 using System.IO;
