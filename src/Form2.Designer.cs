@@ -17,7 +17,7 @@ namespace GST_TOOL
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form2));
             this.panel1 = new System.Windows.Forms.Panel();
-            this.txt_mobile_no = new System.Windows.Forms.TextBox();
+            this.txt_email = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.btn_getfirmList = new System.Windows.Forms.Button();
             this.cmb_firmlist = new System.Windows.Forms.ComboBox();
@@ -38,7 +38,7 @@ namespace GST_TOOL
             // 
             this.panel1.BackColor = System.Drawing.SystemColors.Window;
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.txt_mobile_no);
+            this.panel1.Controls.Add(this.txt_email);
             this.panel1.Controls.Add(this.label5);
             this.panel1.Controls.Add(this.btn_getfirmList);
             this.panel1.Controls.Add(this.cmb_firmlist);
@@ -50,12 +50,12 @@ namespace GST_TOOL
             this.panel1.Size = new System.Drawing.Size(440, 129);
             this.panel1.TabIndex = 0;
             // 
-            // txt_mobile_no
+            // txt_email
             // 
-            this.txt_mobile_no.Location = new System.Drawing.Point(93, 9);
-            this.txt_mobile_no.Name = "txt_mobile_no";
-            this.txt_mobile_no.Size = new System.Drawing.Size(337, 22);
-            this.txt_mobile_no.TabIndex = 9;
+            this.txt_email.Location = new System.Drawing.Point(93, 9);
+            this.txt_email.Name = "txt_email";
+            this.txt_email.Size = new System.Drawing.Size(337, 22);
+            this.txt_email.TabIndex = 9;
             // 
             // label5
             // 
@@ -205,7 +205,7 @@ namespace GST_TOOL
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Button btn_getfirmList;
         private System.Windows.Forms.Button btn_loginme;
-        private System.Windows.Forms.TextBox txt_mobile_no;
+        private System.Windows.Forms.TextBox txt_email;
         private System.Windows.Forms.Label label5;
     }
 }

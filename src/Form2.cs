@@ -17,8 +17,8 @@ namespace GST_TOOL
 {
     public partial class Form2 : Form
     {
-        private BackgroundWorker cnt_back1 = null;
-        private BackgroundWorker cnt_back2 = null;
+        private BackgroundWorker obj_get_firm_list = null;
+        private BackgroundWorker obj_loginme = null;
 
         Dictionary<String, object> dic_settings = null;
         public static Dictionary<String, String> obj_my_cookie = new Dictionary<String, String>();
@@ -55,7 +55,7 @@ namespace GST_TOOL
 
                     //---------- EMAIL-ID
                     if (dic_settings.ContainsKey("EMAIL"))
-                        txt_mobile_no.Text = dic_settings["EMAIL"] as String;
+                        txt_email.Text = dic_settings["EMAIL"] as String;
 
                     // Set Focus
                     txt_Password.Focus();
@@ -77,19 +77,19 @@ namespace GST_TOOL
             try
             {
                 Form1.Log_info("GET FIRM NAME");
-                if (cnt_back1 == null)
+                if (obj_get_firm_list == null)
                 {
                     //------------------------
-                    cnt_back1 = new BackgroundWorker();
+                    obj_get_firm_list = new BackgroundWorker();
                     //------------------------
-                    cnt_back1.WorkerSupportsCancellation = true;
-                    cnt_back1.DoWork += new DoWorkEventHandler(get_firm_list_DoWork);
-                    cnt_back1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(get_firm_list_RunWorkerCompleted);
-                    cnt_back1.ProgressChanged += new ProgressChangedEventHandler(get_firm_list_ProgressChanged);
+                    obj_get_firm_list.WorkerSupportsCancellation = true;
+                    obj_get_firm_list.DoWork += new DoWorkEventHandler(get_firm_list_DoWork);
+                    obj_get_firm_list.RunWorkerCompleted += new RunWorkerCompletedEventHandler(get_firm_list_RunWorkerCompleted);
+                    obj_get_firm_list.ProgressChanged += new ProgressChangedEventHandler(get_firm_list_ProgressChanged);
                 }
 
                 // Check background worker
-                if (cnt_back1.IsBusy == true)
+                if (obj_get_firm_list.IsBusy == true)
                 {
                     MessageBox.Show("Please wait !!");
                     return;
@@ -97,9 +97,9 @@ namespace GST_TOOL
                 Dictionary<string, string> dic_arg = new Dictionary<string, string>();
                 if (!string.IsNullOrEmpty(txt_serverurl.Text.ToString()))
                 {
-                    dic_arg.Add("email", txt_mobile_no.Text);
+                    dic_arg.Add("email", txt_email.Text);
                     dic_arg.Add("serverurl", txt_serverurl.Text);
-                    cnt_back1.RunWorkerAsync(dic_arg);
+                    obj_get_firm_list.RunWorkerAsync(dic_arg);
                 }
                 else
                 {
@@ -438,30 +438,30 @@ namespace GST_TOOL
         }
         private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (cnt_back1 != null)
-                cnt_back1.CancelAsync();
+            if (obj_get_firm_list != null)
+                obj_get_firm_list.CancelAsync();
 
-            if (cnt_back2 != null)
-                cnt_back2.CancelAsync();
+            if (obj_loginme != null)
+                obj_loginme.CancelAsync();
         }
         private void btn_loginme_Click(object sender, EventArgs e)
         {
             try
             {
                 Form1.Log_info("LOGIN ME");
-                if (cnt_back2 == null)
+                if (obj_loginme == null)
                 {
                     //------------------------
-                    cnt_back2 = new BackgroundWorker();
+                    obj_loginme = new BackgroundWorker();
                     //------------------------
-                    cnt_back2.WorkerSupportsCancellation = true;
-                    cnt_back2.DoWork += new DoWorkEventHandler(loginme_DoWork);
-                    cnt_back2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(loginme_RunWorkerCompleted);
-                    cnt_back2.ProgressChanged += new ProgressChangedEventHandler(loginme_ProgressChanged);
+                    obj_loginme.WorkerSupportsCancellation = true;
+                    obj_loginme.DoWork += new DoWorkEventHandler(loginme_DoWork);
+                    obj_loginme.RunWorkerCompleted += new RunWorkerCompletedEventHandler(loginme_RunWorkerCompleted);
+                    obj_loginme.ProgressChanged += new ProgressChangedEventHandler(loginme_ProgressChanged);
                 }
 
                 // Check background worker
-                if (cnt_back2.IsBusy == true)
+                if (obj_loginme.IsBusy == true)
                 {
                     MessageBox.Show("Please wait !!");
                     return;
@@ -518,7 +518,7 @@ namespace GST_TOOL
                 //----------------------------------------------
                 
 
-                dic_arg.Add("email", txt_mobile_no.Text.Trim());
+                dic_arg.Add("email", txt_email.Text.Trim());
                 dic_arg.Add("url", txt_serverurl.Text.Trim());
                 dic_arg.Add("frm", firm_id.ToString());
                 dic_arg.Add("usr", txt_username.Text.Trim());
@@ -526,7 +526,7 @@ namespace GST_TOOL
                 dic_arg.Add("cdn", comp_code);
 
                 if (firm_id != 0)
-                    cnt_back2.RunWorkerAsync(dic_arg);
+                    obj_loginme.RunWorkerAsync(dic_arg);
                 else
                     MessageBox.Show("please refresh firm list.");
             }
@@ -677,9 +677,9 @@ namespace GST_TOOL
 
                 //---------- EMAIL-ID
                 if (dic_settings.ContainsKey("EMAIL"))
-                    dic_settings["EMAIL"] = txt_mobile_no.Text.Trim();
+                    dic_settings["EMAIL"] = txt_email.Text.Trim();
                 else
-                    dic_settings.Add("EMAIL", txt_mobile_no.Text.Trim());
+                    dic_settings.Add("EMAIL", txt_email.Text.Trim());
 
                 //---------- WEBLINK
                 if (dic_settings.ContainsKey("WEBLINK"))

@@ -33,7 +33,7 @@ namespace GST_TOOL.Tests
             Assert.That(Ui.Field<TextBox>(form, "txt_serverurl").Text, Is.EqualTo("127.0.0.1:9"));
             Assert.That(Ui.Field<ComboBox>(form, "cmb_firmlist").Text, Is.EqualTo("Shree Traders (ST01)"));
             Assert.That(Ui.Field<TextBox>(form, "txt_username").Text, Is.EqualTo("admin"));
-            Assert.That(Ui.Field<TextBox>(form, "txt_mobile_no").Text, Is.EqualTo("a@b.test"));
+            Assert.That(Ui.Field<TextBox>(form, "txt_email").Text, Is.EqualTo("a@b.test"));
         }
 
         [Test]
@@ -130,7 +130,7 @@ namespace GST_TOOL.Tests
             Assert.That(Ui.Field<TextBox>(again, "txt_serverurl").Text, Is.EqualTo(Setup.Server.Url));
             Assert.That(Ui.Field<ComboBox>(again, "cmb_firmlist").Text, Is.EqualTo("Shree Traders (ST01)"));
             Assert.That(Ui.Field<TextBox>(again, "txt_username").Text, Is.EqualTo("admin"));
-            Assert.That(Ui.Field<TextBox>(again, "txt_mobile_no").Text, Is.EqualTo("a@b.test"));
+            Assert.That(Ui.Field<TextBox>(again, "txt_email").Text, Is.EqualTo("a@b.test"));
         }
 
         [Test]

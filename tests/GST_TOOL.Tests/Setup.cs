@@ -44,7 +44,7 @@ namespace GST_TOOL.Tests
             Form2 form = new Form2();
             form.Show();
             Ui.Field<TextBox>(form, "txt_serverurl").Text = url;
-            Ui.Field<TextBox>(form, "txt_mobile_no").Text = email;
+            Ui.Field<TextBox>(form, "txt_email").Text = email;
             Ui.Click(form, "btn_getfirmList_Click");
             ComboBox firms = Ui.Field<ComboBox>(form, "cmb_firmlist");
             Ui.Pump(() => firms.Items.Count > 0);
