@@ -65,7 +65,7 @@ namespace GST_TOOL
             this.btnExportCSV = new System.Windows.Forms.Button();
             this.txtStockInHand = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnSearchInGrid = new System.Windows.Forms.Button();
             this.btn_open_dmage = new System.Windows.Forms.Button();
             this.btn_open_purchase = new System.Windows.Forms.Button();
             this.btnShowBarcodeFiles = new System.Windows.Forms.Button();
@@ -506,7 +506,7 @@ namespace GST_TOOL
             this.panel3.Controls.Add(this.btnExportCSV);
             this.panel3.Controls.Add(this.txtStockInHand);
             this.panel3.Controls.Add(this.label12);
-            this.panel3.Controls.Add(this.button1);
+            this.panel3.Controls.Add(this.btnSearchInGrid);
             this.panel3.Controls.Add(this.btn_open_dmage);
             this.panel3.Controls.Add(this.btn_open_purchase);
             this.panel3.Controls.Add(this.btnShowBarcodeFiles);
@@ -574,16 +574,16 @@ namespace GST_TOOL
             this.label12.TabIndex = 28;
             this.label12.Text = "Stock in Hand";
             // 
-            // button1
+            // btnSearchInGrid
             // 
-            this.button1.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(84, 7);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(94, 27);
-            this.button1.TabIndex = 27;
-            this.button1.Text = "Search in Grid";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnSearchInGrid.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnSearchInGrid.Location = new System.Drawing.Point(84, 7);
+            this.btnSearchInGrid.Name = "btnSearchInGrid";
+            this.btnSearchInGrid.Size = new System.Drawing.Size(94, 27);
+            this.btnSearchInGrid.TabIndex = 27;
+            this.btnSearchInGrid.Text = "Search in Grid";
+            this.btnSearchInGrid.UseVisualStyleBackColor = true;
+            this.btnSearchInGrid.Click += new System.EventHandler(this.btnSearchInGrid_Click);
             // 
             // btn_open_dmage
             // 
@@ -892,7 +892,7 @@ namespace GST_TOOL
         private System.Windows.Forms.Button btn_open_dmage;
         private System.Windows.Forms.Button btn_open_purchase;
         private System.Windows.Forms.Label lbl_server;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSearchInGrid;
         private System.Windows.Forms.TextBox txtStockInHand;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Panel loading_panel;

@@ -746,44 +746,44 @@ namespace GST_TOOL
                     var dr = dt_groups.Rows.Add();
 
                     #region compare_item_name
-                    string itm_nm_1 = "";
-                    string itm_nm_2 = "";
-                    string itm_nm_3 = "";
-                    string itm_nm_4 = "";
+                    string item_name = "";
+                    string stock_in_hand = "";
+                    string group_name = "";
+                    string unit = "";
                     if (dict.Keys.Contains("s1"))
-                        itm_nm_1 = Convert.ToString(dict["s1"]);
+                        item_name = Convert.ToString(dict["s1"]);
 
                     if (dict.Keys.Contains("s9"))
-                        itm_nm_2 = Convert.ToString(dict["s9"]);
+                        stock_in_hand = Convert.ToString(dict["s9"]);
 
                     if (dict.Keys.Contains("s7"))
-                        itm_nm_3 = Convert.ToString(dict["s7"]);
+                        group_name = Convert.ToString(dict["s7"]);
 
 
                     if (dict.Keys.Contains("s5"))
-                        itm_nm_4 = Convert.ToString(dict["s5"]);
+                        unit = Convert.ToString(dict["s5"]);
 
                     // The response can hold several rows in a row for the same item name (for
                     // example one row per barcode). Only the first row of such a run keeps name,
                     // stock in hand, group and unit. Later rows are blanked so the grid shows the
                     // item once. The comparison is with the previous row only, so the same name
                     // split by another item is shown again.
-                    if (temp_itm_names == itm_nm_1)
+                    if (temp_itm_names == item_name)
                     {
-                        itm_nm_1 = "";
-                        itm_nm_2 = "";
-                        itm_nm_3 = "";
-                        itm_nm_4 = "";
+                        item_name = "";
+                        stock_in_hand = "";
+                        group_name = "";
+                        unit = "";
                     }
                     else
-                        temp_itm_names = itm_nm_1;
+                        temp_itm_names = item_name;
                     #endregion
 
                     if (dict.Keys.Contains("id"))
                         dr["id"] = dict["id"];
 
                     if (dict.Keys.Contains("s1"))
-                        dr["s1"] = itm_nm_1;
+                        dr["s1"] = item_name;
 
                     if (dict.Keys.Contains("s2"))
                         dr["s2"] = dict["s2"];
@@ -792,13 +792,13 @@ namespace GST_TOOL
                         dr["s3"] = dict["s3"];
 
                     if (dict.Keys.Contains("s5"))
-                        dr["s5"] = itm_nm_4;
+                        dr["s5"] = unit;
 
                     if (dict.Keys.Contains("s6"))
                         dr["s6"] = dict["s6"];
 
                     if (dict.Keys.Contains("s7"))
-                        dr["s7"] = itm_nm_3;
+                        dr["s7"] = group_name;
 
                     // An empty barcode is stored as "NA". The barcode lookup, the totals and the
                     // save routine all treat "NA" as no barcode, so this marker must stay the same
@@ -807,7 +807,7 @@ namespace GST_TOOL
                         dr["s8"] = string.IsNullOrEmpty(Convert.ToString(dict["s8"]).Trim()) ? "NA" : dict["s8"];
 
                     if (dict.Keys.Contains("s9"))
-                        dr["s9"] = itm_nm_2;
+                        dr["s9"] = stock_in_hand;
 
                     if (dict.Keys.Contains("s14"))
                         dr["s14"] = Convert.ToString(Convert.ToString(dict["s14"]).Trim());
@@ -1726,7 +1726,7 @@ namespace GST_TOOL
                 // The extension is whatever follows the last dot in the path. A path whose name
                 // has no dot yields the last path segment instead. This extension decides both the
                 // uploaded part name and the name later sent to the item-list request.
-                string image_ext = ff[ff.Length - 1];
+                string file_ext = ff[ff.Length - 1];
 
                 using (WebClient webClient = new WebClient())
                 {
@@ -1740,7 +1740,7 @@ namespace GST_TOOL
                     string url = weblink + "/ImageHandler.ashx?ImgFolder=~/Images/";
                     //==============
                     string contentType = "multipart/mixed";
-                    string partname = "Barcodescan." + image_ext;
+                    string partname = "Barcodescan." + file_ext;
                     string boundary = "------------------------" + DateTime.Now.Ticks.ToString("x");
 
                     webClient.Headers.Add("Content-Type", "multipart/form-data; boundary=" + boundary);
@@ -1757,7 +1757,7 @@ namespace GST_TOOL
                     // This name, and not the local file name, is what the item-list request passes
                     // as hasBarcodeExcel. It is set only after UploadData returns without
                     // throwing.
-                    upload_file_name = "file." + image_ext;
+                    upload_file_name = "file." + file_ext;
                 }
                 //------------------
 
@@ -2061,7 +2061,7 @@ namespace GST_TOOL
         Form8 obj_search_in_grid = null;
         int obj_search_in_grid_idx = 0;
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSearchInGrid_Click(object sender, EventArgs e)
         {
             try
             {
@@ -2157,7 +2157,7 @@ namespace GST_TOOL
         {
             if (e.KeyCode == Keys.F && e.Control)
             {
-                button1_Click(new object(), new EventArgs());
+                btnSearchInGrid_Click(new object(), new EventArgs());
             }
             //-----------
         }

@@ -329,7 +329,7 @@ namespace GST_TOOL.Tests
             Assert.That(next(), Is.EqualTo(0));
 
             search.Close();
-            Ui.Click(audit, "button1_Click");
+            Ui.Click(audit, "btnSearchInGrid_Click");
             Assert.That(Ui.Open<Form8>(), Is.SameAs(search));
             Assert.That(search.Visible);
         }
