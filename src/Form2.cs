@@ -66,7 +66,7 @@ namespace GST_TOOL
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (keyData == (Keys.Escape))
+            if (keyData == Keys.Escape)
             {
                 Application.Exit();
             }
@@ -95,7 +95,7 @@ namespace GST_TOOL
                     return;
                 }
                 Dictionary<string, string> dic_arg = new Dictionary<string, string>();
-                if (!string.IsNullOrEmpty(txt_serverurl.Text.ToString()))
+                if (!string.IsNullOrEmpty(txt_serverurl.Text))
                 {
                     dic_arg.Add("email", txt_email.Text);
                     dic_arg.Add("serverurl", txt_serverurl.Text);
@@ -259,9 +259,8 @@ namespace GST_TOOL
                     }
                 }
                 string _Parameter = new JavaScriptSerializer().Serialize(new Dictionary<string, string> { { "arg", arg } });
-                var dataString = _Parameter;
                 ASCIIEncoding encoding = new ASCIIEncoding();
-                var data = encoding.GetBytes(dataString);
+                var data = encoding.GetBytes(_Parameter);
                 request.ContentLength = data.Length;
                 var newStream = request.GetRequestStream();
 
@@ -327,9 +326,8 @@ namespace GST_TOOL
                 request.Timeout = timout_value;
                 request.ReadWriteTimeout = timout_value;
 
-                var dataString = _Parameter;
                 ASCIIEncoding encoding = new ASCIIEncoding();
-                var data = encoding.GetBytes(dataString);
+                var data = encoding.GetBytes(_Parameter);
                 request.ContentLength = data.Length;
                 var newStream = request.GetRequestStream();
 
@@ -588,9 +586,8 @@ namespace GST_TOOL
                     { "upass", dic_res["psw"] }
                 });
 
-                var dataString = _Parameter;
                 ASCIIEncoding encoding = new ASCIIEncoding();
-                var data = encoding.GetBytes(dataString);
+                var data = encoding.GetBytes(_Parameter);
                 objwebrequest_2.ContentLength = data.Length;
                 var newStream = objwebrequest_2.GetRequestStream();
 
@@ -721,9 +718,6 @@ namespace GST_TOOL
                 string Json_Result_2 = dic_settings["FIRM_INFO"] as string;
                 Dictionary<string, object> dic_Json_Result_2 = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(Json_Result_2);
                 ArrayList arr_firm_list_2 = (ArrayList)dic_Json_Result_2["d"];
-                DataTable dt_firm_2 = new DataTable();
-                dt_firm_2.Columns.Add("id");
-                dt_firm_2.Columns.Add("name");
                 for (int i = 0; i < arr_firm_list_2.Count; i++)
                 {
                     Dictionary<string, object> firm_data = arr_firm_list_2[i] as Dictionary<string, object>;

@@ -261,7 +261,6 @@ namespace GST_TOOL
                 var dict_1 = MiniJSON.Json.Deserialize(post_return_val) as Dictionary<string, object>;
                 var post_status = dict_1["d"] as List<object>;
                 //-------------
-                item_groups = new List<object>();
                 item_groups = post_status;
 
 
@@ -269,8 +268,6 @@ namespace GST_TOOL
                 // later groups are skipped. Only groups that have both id and name go into the
                 // selectable list, and an id that cannot be parsed becomes 0.
                 DataTable dt_item = new DataTable();
-
-                List<string> list_status_model = new List<string>();
 
                 StatusList list_status = new StatusList();
 
@@ -426,7 +423,6 @@ namespace GST_TOOL
                 var dict_1 = MiniJSON.Json.Deserialize(post_return_val) as Dictionary<string, object>;
                 var post_status = dict_1["d"] as List<object>;
                 //--------------------
-                items = new List<object>();
                 items = post_status;
                 //--------------------
                 DataTable dt_item = new DataTable();
@@ -637,9 +633,7 @@ namespace GST_TOOL
             {
                 (sender as BackgroundWorker).ReportProgress(2);
 
-                string post_data = e.Argument as string;
-
-                string post_body = post_data;
+                string post_body = e.Argument as string;
 
                 string url = weblink + "/ViewForm/InventoryBook/ItemStockScanWithBarcode.aspx/ViewMenu_ItemScanWithBarcode";
 
@@ -708,9 +702,6 @@ namespace GST_TOOL
                     // a list, the cast gives null and the fallback is used. An empty or missing
                     // "d" throws, and that is reported to the user as no records.
                     post_status = (dict_1["d"] as List<object>)[0] as List<object>;
-
-                    if (post_status == null)
-                        post_status = dict_1["d"] as List<object>;
 
                     if (post_status == null)
                         post_status = dict_1["d"] as List<object>;
@@ -810,7 +801,7 @@ namespace GST_TOOL
                         dr["s9"] = stock_in_hand;
 
                     if (dict.Keys.Contains("s14"))
-                        dr["s14"] = Convert.ToString(Convert.ToString(dict["s14"]).Trim());
+                        dr["s14"] = Convert.ToString(dict["s14"]).Trim();
 
 
                     // s10, s12 and s13 are placeholders bound to the difference, excess and short
@@ -1174,7 +1165,7 @@ namespace GST_TOOL
                 double tab_val = 0;
                 // Text that cannot be parsed, partly typed for example, counts as 0 while it is
                 // being edited.
-                double.TryParse(Convert.ToString((sender as TextBox).Text), out tab_val);
+                double.TryParse((sender as TextBox).Text, out tab_val);
 
                 //----------------------
                 double ttl_val = 0;
@@ -1307,7 +1298,7 @@ namespace GST_TOOL
                     ttl_scan_qty += tab_sum;
                     ttl_all_stock_in_hand += ttl_stock_in_hand;
 
-                    dataGridView1.Rows[i].Cells["dgv_DiffQty"].Value = (total_qty_1).ToString("0.00");
+                    dataGridView1.Rows[i].Cells["dgv_DiffQty"].Value = total_qty_1.ToString("0.00");
 
                     ttl_diff_qty += total_qty_1;
 
@@ -2254,8 +2245,6 @@ namespace GST_TOOL
             (sender as Form).Hide();
 
             txt_Group1.Text = obj_product_group.get_value_selected();
-
-            string[] items_array = txt_Group1.Text.Split(',');
         }
         #endregion
 
@@ -2287,20 +2276,20 @@ namespace GST_TOOL
                 dt.Columns.Add("Short Qty");
 
 
-                dt.Columns["SN".Trim()].DataType = typeof(string);
-                dt.Columns["Product Name".Trim()].DataType = typeof(string);
-                dt.Columns["Group Name".Trim()].DataType = typeof(string);
-                dt.Columns["Unit".Trim()].DataType = typeof(string);
-                dt.Columns["Price".Trim()].DataType = typeof(string);
-                dt.Columns["Critical Level".Trim()].DataType = typeof(string);
-                dt.Columns["Stock in Hand".Trim()].DataType = typeof(string);
-                dt.Columns["Barcode".Trim()].DataType = typeof(string);
-                dt.Columns["Item/Barcode Stock".Trim()].DataType = typeof(string);
-                dt.Columns["Total Scan Qty".Trim()].DataType = typeof(string);
-                dt.Columns["Scan Qty".Trim()].DataType = typeof(string);
-                dt.Columns["Diff Qty".Trim()].DataType = typeof(string);
-                dt.Columns["Excess Qty".Trim()].DataType = typeof(string);
-                dt.Columns["Short Qty".Trim()].DataType = typeof(string);
+                dt.Columns["SN"].DataType = typeof(string);
+                dt.Columns["Product Name"].DataType = typeof(string);
+                dt.Columns["Group Name"].DataType = typeof(string);
+                dt.Columns["Unit"].DataType = typeof(string);
+                dt.Columns["Price"].DataType = typeof(string);
+                dt.Columns["Critical Level"].DataType = typeof(string);
+                dt.Columns["Stock in Hand"].DataType = typeof(string);
+                dt.Columns["Barcode"].DataType = typeof(string);
+                dt.Columns["Item/Barcode Stock"].DataType = typeof(string);
+                dt.Columns["Total Scan Qty"].DataType = typeof(string);
+                dt.Columns["Scan Qty"].DataType = typeof(string);
+                dt.Columns["Diff Qty"].DataType = typeof(string);
+                dt.Columns["Excess Qty"].DataType = typeof(string);
+                dt.Columns["Short Qty"].DataType = typeof(string);
 
 
                 string product_name = "";
@@ -2335,24 +2324,24 @@ namespace GST_TOOL
 
                     DataRow dr = dt.Rows.Add();
 
-                    dr["SN".Trim()] = i + 1;
-                    dr["Product Name".Trim()] = product_name;
-                    dr["Group Name".Trim()] = group_name;
-                    dr["Unit".Trim()] = unit;
+                    dr["SN"] = i + 1;
+                    dr["Product Name"] = product_name;
+                    dr["Group Name"] = group_name;
+                    dr["Unit"] = unit;
 
-                    dr["Price".Trim()] = dataGridView1.Rows[i].Cells["dgv_price"].Value;
-                    dr["Critical Level".Trim()] = dataGridView1.Rows[i].Cells["dgv_criticalLevel"].Value;
-                    dr["Stock in Hand".Trim()] = dataGridView1.Rows[i].Cells["dgv_StockInHand"].Value;
+                    dr["Price"] = dataGridView1.Rows[i].Cells["dgv_price"].Value;
+                    dr["Critical Level"] = dataGridView1.Rows[i].Cells["dgv_criticalLevel"].Value;
+                    dr["Stock in Hand"] = dataGridView1.Rows[i].Cells["dgv_StockInHand"].Value;
 
-                    dr["Barcode".Trim()] = dataGridView1.Rows[i].Cells["dgv_Barcode"].Value;
-                    dr["Item/Barcode Stock".Trim()] = dataGridView1.Rows[i].Cells["dgv_Stock"].Value;
+                    dr["Barcode"] = dataGridView1.Rows[i].Cells["dgv_Barcode"].Value;
+                    dr["Item/Barcode Stock"] = dataGridView1.Rows[i].Cells["dgv_Stock"].Value;
 
-                    dr["Total Scan Qty".Trim()] = dataGridView1.Rows[i].Cells["dgv_TtlScanQty"].Value;
-                    dr["Scan Qty".Trim()] = dataGridView1.Rows[i].Cells["dgv_ScanQty"].Value;
-                    dr["Diff Qty".Trim()] = dataGridView1.Rows[i].Cells["dgv_DiffQty"].Value;
+                    dr["Total Scan Qty"] = dataGridView1.Rows[i].Cells["dgv_TtlScanQty"].Value;
+                    dr["Scan Qty"] = dataGridView1.Rows[i].Cells["dgv_ScanQty"].Value;
+                    dr["Diff Qty"] = dataGridView1.Rows[i].Cells["dgv_DiffQty"].Value;
 
-                    dr["Excess Qty".Trim()] = dataGridView1.Rows[i].Cells["dgv_excess"].Value;
-                    dr["Short Qty".Trim()] = dataGridView1.Rows[i].Cells["dgv_short"].Value;
+                    dr["Excess Qty"] = dataGridView1.Rows[i].Cells["dgv_excess"].Value;
+                    dr["Short Qty"] = dataGridView1.Rows[i].Cells["dgv_short"].Value;
 
                 }
 
@@ -2378,9 +2367,6 @@ namespace GST_TOOL
                     {
                         File.Delete(file_path);
                     }
-
-                    else
-                    { }
                     //========================
 
                     using (StreamWriter sw = File.CreateText(file_path))
@@ -2396,7 +2382,7 @@ namespace GST_TOOL
                             {
                                 for (int m = 0; m < dt.Columns.Count; m++)
                                 {
-                                    csv_row[m] = '"' + Convert.ToString(dt.Columns[m].ColumnName) + '"';
+                                    csv_row[m] = '"' + dt.Columns[m].ColumnName + '"';
                                 }
                                 sw.WriteLine(string.Join(",", csv_row));
                                 csv_row = new string[dt.Columns.Count];
